@@ -250,7 +250,7 @@ public class Scoreboard : MonoBehaviour
         timedHighAccuracy = PlayerPrefs.GetFloat("TimedHighAccuracy");
 
         //check if high timed accuracy is waiting to be posted following google play login
-        if (googlePlay.signedIn == true && PlayerPrefs.GetInt("PendingShotAccuracy") > 0)
+        if (googlePlay.signedIn == true && PlayerPrefs.GetFloat("PendingShotAccuracy") > 0)
         {
             timedHighAccuracy *= 1000;
             googlePlay.ReportHighScore((int)timedHighAccuracy, accuracyLeaderboard);
@@ -1019,7 +1019,7 @@ public class Scoreboard : MonoBehaviour
         //check for at least 30 attempts before uploading accuracy leaderboard
         if (shotMade + shotMisses >= 30)
         {
-            if (shotAccuracy > timedHighAccuracy)
+            if (shotAccuracy >= timedHighAccuracy)
             {
                 timedHighAccuracy = shotAccuracy;
                 PlayerPrefs.SetFloat("TimedHighAccuracy", shotAccuracy);
