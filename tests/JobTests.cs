@@ -113,7 +113,7 @@ public class JobTests : GameTest
 
         //without the added quarter second the clock would have run out
         Do("wait 10");
-        Assert.False(Shown("gameOverPanel"));
+        Assert.Equal("0.2", Text("clock"));
         Do("wait 1.5");
         Assert.True(Shown("gameOverPanel"));
         Assert.Equal("BEST: 1", Text("gameOverHighScore"));

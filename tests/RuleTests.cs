@@ -64,6 +64,9 @@ public class ClockRules : GameTest
             Assert.Equal(announced[i], Text("announcer"));
         }
 
+        //3.5 seconds added to the 10 of the clock
+        Do("wait 13");
+        Assert.Equal("0.3", Text("clock"));
         Do("wait 62", "Scoreboard.DisplayStats");
         Assert.Contains("TIME ADDED: 3.5 SEC *", Text("statsText"));
         Assert.Equal("SCORE: 5", Text("gameOverScore"));
@@ -100,6 +103,7 @@ public class ClockRules : GameTest
 
         Do("Scoreboard.gameOverRetry", "tap");
         Repeat(40, "Scoreboard.swishedShot", "Scoreboard.scoreOnePoint");
+        Assert.Equal("CASH: $2 + 10", Text("cashAmount"));
         Do("wait 62");
         Assert.Equal("SCORE: 117", Text("gameOverScore"));
         Assert.Equal("CASH + $10", Text("gameOverCash"));

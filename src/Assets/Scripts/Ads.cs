@@ -21,7 +21,7 @@ public class Ads : MonoBehaviour
         Advertisement.Show(rewardedVideo, options);
     }
 
-    public virtual void HandleShowResult(ShowResult result)
+    private void HandleShowResult(ShowResult result)
     {
         if (result == ShowResult.Finished)
             adWatched = true;

@@ -114,8 +114,12 @@ public class GameManager : MonoBehaviour
     {
         Image buttonImage = (Image)button.GetComponent(typeof(Image));
 
-        for (int i = 0; i < 6 && (button != shareVideoButton || flashShareVideoButton == true); i++)
+        for (int i = 0; i < 6; i++)
         {
+            //the share video button blinks only while flashShareVideoButton is set
+            if (button == shareVideoButton && flashShareVideoButton == false)
+                break;
+
             buttonImage.enabled = !buttonImage.enabled;
             yield return new WaitForSeconds(0.25f);
         }
