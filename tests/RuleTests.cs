@@ -30,13 +30,15 @@ public class StreakRules : GameTest
 
 public class ClockRules : GameTest
 {
+    //three in a row sets the shooter on fire; a swish before and after
+    private static readonly string[] shots = { "noSwish", "swishedShot", "noSwish", "noSwish", "swishedShot" };
+
     [Fact]
     public void TimedMakesScoreOneSwishTwoAndOnFireTwoOrThree()
     {
         Load();
         Do("Scoreboard.OnTimedModeClicked", "tap");
         string[] scores = { "1", "3", "4", "6", "9" };
-        string[] shots = { "noSwish", "swishedShot", "noSwish", "noSwish", "swishedShot" };
 
         for (int i = 0; i < shots.Length; i++)
         {
@@ -56,7 +58,6 @@ public class ClockRules : GameTest
         Load();
         Do("Scoreboard.OnRaceModeClicked", "tap");
         string[] announced = { "+0.25 SEC", "SWISH! +1 SEC", "ON FIRE! +0.5 SEC", "ON FIRE! +0.5 SEC", "ON FIRE! +2 SEC" };
-        string[] shots = { "noSwish", "swishedShot", "noSwish", "noSwish", "swishedShot" };
 
         for (int i = 0; i < shots.Length; i++)
         {
