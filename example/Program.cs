@@ -39,6 +39,7 @@ public static class Program
     public static void Run(string command)
     {
         string[] words = command.Split(' ', 2);
+        string[] names = words[0].Split('.');
 
         if (command == "tap")
             FrameRunner.PressMouseButton(new Vector3(0, Screen.height / 2, 0));
@@ -46,8 +47,8 @@ public static class Program
             FrameRunner.RunSeconds(float.Parse(words[1], CultureInfo.InvariantCulture));
         else if (command == "show")
             Show();
-        else if (words[0].Split('.').Length == 2)
-            Call(words[0].Split('.'), words.Length == 2 ? words[1] : null);
+        else if (names.Length == 2)
+            Call(names, words.Length == 2 ? words[1] : null);
         else if (command != "")
             Console.WriteLine("unknown command: " + command);
     }
