@@ -28,6 +28,7 @@ public class JobTests : GameTest
     public void Tutorial()
     {
         Load(tutorialComplete: false);
+        Assert.StartsWith("WELCOME", Text("tutorialText"));
         Do("Scoreboard.scoreOnePoint");
         Assert.Equal("NICE SHOT! MAKE 2 MORE SHOTS\nTO COMPLETE THE TUTORIAL.", Text("tutorialText"));
 
@@ -40,6 +41,8 @@ public class JobTests : GameTest
         Assert.Contains("ACHIEVEMENT_ROOKIE_ID", PlayGames.unlocked);
 
         Do("GameManager.exitTutorial", "Scoreboard.scoreOnePoint");
+        Assert.False(Shown("tutorialText"));
+        Assert.False(Shown("tutorialTextFlip"));
         Assert.Equal(gameMode.Free, Manager.mode);
         Assert.Equal("1", Text("score"));
     }
@@ -169,9 +172,11 @@ public class JobTests : GameTest
         Assert.Equal("0", Text("score"));
         Assert.False(Shown("pauseButton"));
 
-        Do("Scoreboard.toggleClockTimes", "Scoreboard.toggleClockTimes");
+        //the choice is closed at load
         Assert.False(Shown("timedButton"));
+        Assert.False(Shown("raceButton"));
         Do("Scoreboard.toggleClockTimes");
+        Assert.True(Shown("timedButton"));
         Assert.True(Shown("raceButton"));
 
         Do("Scoreboard.OnTimedModeClicked", "tap", "Scoreboard.pauseGame");

@@ -1,7 +1,8 @@
 // Stands in for the Unity engine's player loop: the frame runner is the stand-in's own, not Unity's API,
-// used only by the example and the tests; Time, Input and WaitForSeconds are Unity's.
+// used only by the example and the tests; Time, Input, WaitForSeconds and DefaultExecutionOrder are Unity's.
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -106,17 +107,20 @@ namespace UnityEngine
             return true;
         }
 
-        //the scripts of the scene's active objects, while that scene stays loaded
+        //the scripts of the scene's active objects in their execution order, while that scene stays loaded
         private static IEnumerable<MonoBehaviour> Behaviours(List<GameObject> scene)
         {
-            foreach (GameObject sceneObject in scene.ToArray())
+            foreach (MonoBehaviour behaviour in scene.SelectMany(sceneObject => sceneObject.components).OfType<MonoBehaviour>().OrderBy(Order).ToArray())
             {
-                foreach (Component component in sceneObject.components.ToArray())
-                {
-                    if (sceneObjects == scene && sceneObject.activeSelf && component is MonoBehaviour)
-                        yield return (MonoBehaviour)component;
-                }
+                if (sceneObjects == scene && behaviour.gameObject.activeSelf)
+                    yield return behaviour;
             }
+        }
+
+        private static int Order(MonoBehaviour behaviour)
+        {
+            DefaultExecutionOrder order = (DefaultExecutionOrder)System.Attribute.GetCustomAttribute(behaviour.GetType(), typeof(DefaultExecutionOrder));
+            return order == null ? 0 : order.order;
         }
 
         //Awake, Start and Update are found by name, public or not
@@ -148,6 +152,17 @@ namespace UnityEngine
         public static bool GetMouseButtonDown(int button)
         {
             return button == 0 && buttonDown;
+        }
+    }
+
+    //a script's place in each step of the player loop: lower runs first, 0 by default
+    public class DefaultExecutionOrder : System.Attribute
+    {
+        internal int order;
+
+        public DefaultExecutionOrder(int order)
+        {
+            this.order = order;
         }
     }
 

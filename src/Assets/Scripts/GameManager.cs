@@ -18,6 +18,7 @@ public enum gameCondition
 }
 
 [System.Serializable]
+[DefaultExecutionOrder(1)] //Start runs after Scoreboard.Start has found what it hides
 public class GameManager : MonoBehaviour
 {
     public gameMode mode = gameMode.Free;
@@ -85,6 +86,19 @@ public class GameManager : MonoBehaviour
         replayPanel.SetActive(false);
         tutorialExitButton.SetActive(false);
         shareVideoButton.SetActive(false);
+    }
+
+    //at rest the timed/race choice is closed and the tutorial's texts show only in the tutorial
+    public virtual void Start()
+    {
+        timedButton.SetActive(false);
+        raceButton.SetActive(false);
+
+        if (mode != gameMode.Tutorial)
+        {
+            GameObject.FindWithTag("tutorialText").SetActive(false);
+            GameObject.FindWithTag("tutorialTextFlip").SetActive(false);
+        }
     }
 
     //tutorial exit button: play begins in streak mode
