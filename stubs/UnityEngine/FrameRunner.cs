@@ -117,10 +117,21 @@ namespace UnityEngine
             }
         }
 
+        //a script type's DefaultExecutionOrder, read once
+        private static Dictionary<System.Type, int> orders = new Dictionary<System.Type, int>();
+
         private static int Order(MonoBehaviour behaviour)
         {
-            DefaultExecutionOrder order = (DefaultExecutionOrder)System.Attribute.GetCustomAttribute(behaviour.GetType(), typeof(DefaultExecutionOrder));
-            return order == null ? 0 : order.order;
+            System.Type type = behaviour.GetType();
+            int order;
+
+            if (orders.TryGetValue(type, out order) == false)
+            {
+                DefaultExecutionOrder attribute = (DefaultExecutionOrder)System.Attribute.GetCustomAttribute(type, typeof(DefaultExecutionOrder));
+                order = orders[type] = attribute == null ? 0 : attribute.order;
+            }
+
+            return order;
         }
 
         //Awake, Start and Update are found by name, public or not
