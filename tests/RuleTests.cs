@@ -57,7 +57,7 @@ public class ClockRules : GameTest
     {
         Load();
         Do("Scoreboard.OnRaceModeClicked", "tap");
-        string[] announced = { "+0.25 SEC", "SWISH! +1 SEC", "ON FIRE! +0.5 SEC", "ON FIRE! +0.5 SEC", "ON FIRE! +2 SEC" };
+        string[] announced = { "+0.25 SEC", "SWISH! +1 SEC", "+0.25 SEC", "ON FIRE! +0.5 SEC", "ON FIRE! +2 SEC" };
 
         for (int i = 0; i < shots.Length; i++)
         {

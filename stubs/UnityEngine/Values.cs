@@ -80,6 +80,11 @@ namespace UnityEngine
             t = -2f * t * t * t + 3f * t * t;
             return to * t + from * (1f - t);
         }
+
+        public static int Min(int a, int b)
+        {
+            return System.Math.Min(a, b);
+        }
     }
 
     public static class Random

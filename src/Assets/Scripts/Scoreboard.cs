@@ -492,6 +492,7 @@ public class Scoreboard : MonoBehaviour
         shotWasSwish = 0;
         airBalls = 0;
         timeAdded = 0;
+        shotAccuracy = 0;
         onFire = false;
         gameOver = false;
         afterTheBuzzer = false;
@@ -635,7 +636,7 @@ public class Scoreboard : MonoBehaviour
                 if (streak == 3)
                     audioSource.fireSFX.Play();
 
-                if (clockExpired == false)
+                if (clockExpired == false && streak > 3)
                 {
                     if (shotWasSwish == 1)
                     {
@@ -771,7 +772,7 @@ public class Scoreboard : MonoBehaviour
                 if (streak == 3)
                     audioSource.fireSFX.Play();
 
-                if (clockExpired == false)
+                if (clockExpired == false && streak > 3)
                 {
                     if (shotWasSwish == 1)
                     {
@@ -1006,7 +1007,7 @@ public class Scoreboard : MonoBehaviour
         googlePlay.ReportHighScore(score, timedLeaderboard);
 
         //$shot accuracy
-        if (shotAccuracy > timedHighAccuracy)
+        if (shotAccuracy > timedHighAccuracy && shotMade + shotMisses >= 30)
         {
             timedHighAccuracy = shotAccuracy;
             PlayerPrefs.SetFloat("TimedHighAccuracy", shotAccuracy);
@@ -1158,8 +1159,8 @@ public class Scoreboard : MonoBehaviour
             
             PlayerPrefs.SetInt("CashAmount", cashAmount);
 
-            googlePlay.IncrementAchievement(GetMoney, score /10);
-            googlePlay.IncrementAchievement(Balling, score /10);
+            googlePlay.IncrementAchievement(GetMoney, Mathf.Min(score / 10, 10));
+            googlePlay.IncrementAchievement(Balling, Mathf.Min(score / 10, 10));
 
             if (cashAmount >= 10000)
                 googlePlay.UnlockAchievement(FilthyRich);              
@@ -1423,10 +1424,10 @@ public class Scoreboard : MonoBehaviour
 
             PlayerPrefs.SetInt("CashAmount", cashAmount);
 
-            googlePlay.IncrementAchievement(GetMoney, score / 10);
-            googlePlay.IncrementAchievement(Balling, score / 10);
+            googlePlay.IncrementAchievement(GetMoney, Mathf.Min(score / 10, 10));
+            googlePlay.IncrementAchievement(Balling, Mathf.Min(score / 10, 10));
 
-            totalCashEarned += score / 10;
+            totalCashEarned += Mathf.Min(score / 10, 10);
             PlayerPrefs.SetInt("totalCashEarned", totalCashEarned);
 
             if (cashAmount >= 10000)
