@@ -130,27 +130,27 @@ public class ObjectSpawn : MonoBehaviour
         selectButton = GameObject.FindWithTag("selectButton");
         selectionMenu = GameObject.FindWithTag("selectionMenu");
         scorePanels = GameObject.FindWithTag("scorePanels");
-        menuCashText = (Text)GameObject.FindWithTag("selectionCash").GetComponent<Text>();
-        menuText = (Text)GameObject.FindWithTag("selectionText").GetComponent<Text>();
+        menuCashText = GameObject.FindWithTag("selectionCash").GetComponent<Text>();
+        menuText = GameObject.FindWithTag("selectionText").GetComponent<Text>();
         characterContent = GameObject.FindWithTag("characterContent");
         bgContent = GameObject.FindWithTag("bgContent");
-        characterText = (Text)GameObject.FindWithTag("characterText").GetComponent<Text>();
-        backgroundText = (Text)GameObject.FindWithTag("backgroundText").GetComponent<Text>();
+        characterText = GameObject.FindWithTag("characterText").GetComponent<Text>();
+        backgroundText = GameObject.FindWithTag("backgroundText").GetComponent<Text>();
 
         // Character Buttons
-        charRandomButton = (Image)GameObject.FindWithTag("charRandom").GetComponent<Image>();
-        ballerBillButton = (Image)GameObject.FindWithTag("BallerBill").GetComponent<Image>();
-        jaySwishButton = (Image)GameObject.FindWithTag("JaySwish").GetComponent<Image>();
-        lawTheRapperButton = (Image)GameObject.FindWithTag("LawtheRapper").GetComponent<Image>();
-        reggieThrillerButton = (Image)GameObject.FindWithTag("ReggieThriller").GetComponent<Image>();
-        santaClausButton = (Image)GameObject.FindWithTag("SantaClaus").GetComponent<Image>();
+        charRandomButton = GameObject.FindWithTag("charRandom").GetComponent<Image>();
+        ballerBillButton = GameObject.FindWithTag("BallerBill").GetComponent<Image>();
+        jaySwishButton = GameObject.FindWithTag("JaySwish").GetComponent<Image>();
+        lawTheRapperButton = GameObject.FindWithTag("LawtheRapper").GetComponent<Image>();
+        reggieThrillerButton = GameObject.FindWithTag("ReggieThriller").GetComponent<Image>();
+        santaClausButton = GameObject.FindWithTag("SantaClaus").GetComponent<Image>();
 
         //Background Buttons
-        bgRandomButton = (Image)GameObject.FindWithTag("bgRandom").GetComponent<Image>();
-        cityParkDayButton = (Image)GameObject.FindWithTag("CityParkDay").GetComponent<Image>();
-        cityParkNightButton = (Image)GameObject.FindWithTag("CityParkNight").GetComponent<Image>();
-        theArenaButton = (Image)GameObject.FindWithTag("TheArena").GetComponent<Image>();
-        theNorthPoleButton = (Image)GameObject.FindWithTag("TheNorthPole").GetComponent<Image>();
+        bgRandomButton = GameObject.FindWithTag("bgRandom").GetComponent<Image>();
+        cityParkDayButton = GameObject.FindWithTag("CityParkDay").GetComponent<Image>();
+        cityParkNightButton = GameObject.FindWithTag("CityParkNight").GetComponent<Image>();
+        theArenaButton = GameObject.FindWithTag("TheArena").GetComponent<Image>();
+        theNorthPoleButton = GameObject.FindWithTag("TheNorthPole").GetComponent<Image>();
 
         playerRandom.Add(playerSelect[ballerBillSpawn]); // add Ballerbill to the playerRandom list by default
 
@@ -283,7 +283,7 @@ public class ObjectSpawn : MonoBehaviour
             selectedBG.overrideSprite = selectedBGSprite[1];
             bgContent.transform.localPosition = new Vector3(startPosition, bgContent.transform.localPosition.y, bgContent.transform.localPosition.z);
             savedBG = "random"; // record the saved background option
-            background = (GameObject)Instantiate((Object)bgRandom[Random.Range(0, bgRandom.length)], new Vector3(0.15f, 2.6f, (float)0), Quaternion.Euler(0, 0, 0)); // choose a random background option from the bgRandom list
+            background = (GameObject)Instantiate((Object)bgRandom[Random.Range(0, bgRandom.length)], new Vector3(0.15f, 2.6f, 0), Quaternion.Euler(0, 0, 0)); // choose a random background option from the bgRandom list
         }
         else if (PlayerPrefs.GetString("selectedBackground") == "cityparkday")
         {
@@ -292,7 +292,7 @@ public class ObjectSpawn : MonoBehaviour
             selectedBG.overrideSprite = selectedBGSprite[1];
             bgContent.transform.localPosition= new Vector3((startPosition - contentSpacing), bgContent.transform.localPosition.y, bgContent.transform.localPosition.z);
             savedBG = "cityparkday";
-            background = (GameObject)Instantiate(bgSelect[cityParkDaySpawn], new Vector3(0.15f, 2.6f, (float)0), Quaternion.Euler(0, 0, 0));
+            background = (GameObject)Instantiate(bgSelect[cityParkDaySpawn], new Vector3(0.15f, 2.6f, 0), Quaternion.Euler(0, 0, 0));
         }
         else if (PlayerPrefs.GetString("selectedBackground") == "cityparknight")
         {
@@ -301,7 +301,7 @@ public class ObjectSpawn : MonoBehaviour
             selectedBG.overrideSprite = selectedBGSprite[1];
             bgContent.transform.localPosition = new Vector3((startPosition - (contentSpacing * 2)), bgContent.transform.localPosition.y, bgContent.transform.localPosition.z);
             savedBG = "cityparknight";
-            background = (GameObject)Instantiate(bgSelect[cityParkNightSpawn], new Vector3(0.15f, 2.6f, (float)0), Quaternion.Euler(0, 0, 0));
+            background = (GameObject)Instantiate(bgSelect[cityParkNightSpawn], new Vector3(0.15f, 2.6f, 0), Quaternion.Euler(0, 0, 0));
         }
         else if (PlayerPrefs.GetString("selectedBackground") == "thearena")
         {
@@ -310,7 +310,7 @@ public class ObjectSpawn : MonoBehaviour
             selectedBG.overrideSprite = selectedBGSprite[1];
             bgContent.transform.localPosition = new Vector3((startPosition - (contentSpacing * 3)), bgContent.transform.localPosition.y, bgContent.transform.localPosition.z);
             savedBG = "thearena";
-            background = (GameObject)Instantiate(bgSelect[theArenaSpawn], new Vector3(0.15f, 2.6f, (float)0), Quaternion.Euler(0, 0, 0));
+            background = (GameObject)Instantiate(bgSelect[theArenaSpawn], new Vector3(0.15f, 2.6f, 0), Quaternion.Euler(0, 0, 0));
         }
         else if (PlayerPrefs.GetString("selectedBackground") == "thenorthpole")
         {
@@ -319,7 +319,7 @@ public class ObjectSpawn : MonoBehaviour
             selectedBG.overrideSprite = selectedBGSprite[1];
             bgContent.transform.localPosition = new Vector3((startPosition - (contentSpacing * 4)), bgContent.transform.localPosition.y, bgContent.transform.localPosition.z);
             savedBG = "thenorthpole";
-            background = (GameObject)Instantiate(bgSelect[theNorthPoleSpawn], new Vector3(0.15f, 2.6f, (float)0), Quaternion.Euler(0, 0, 0));
+            background = (GameObject)Instantiate(bgSelect[theNorthPoleSpawn], new Vector3(0.15f, 2.6f, 0), Quaternion.Euler(0, 0, 0));
         }
         else
         {
@@ -328,7 +328,7 @@ public class ObjectSpawn : MonoBehaviour
             selectedBG.overrideSprite = selectedBGSprite[1];
             bgContent.transform.localPosition = new Vector3((startPosition - contentSpacing), bgContent.transform.localPosition.y, bgContent.transform.localPosition.z);
             savedBG = "cityparkday";
-            background = (GameObject)Instantiate(bgSelect[cityParkDaySpawn], new Vector3(0.15f, 2.6f, (float)0), Quaternion.Euler(0, 0, 0));
+            background = (GameObject)Instantiate(bgSelect[cityParkDaySpawn], new Vector3(0.15f, 2.6f, 0), Quaternion.Euler(0, 0, 0));
         }
         #endregion
 
@@ -704,7 +704,7 @@ public class ObjectSpawn : MonoBehaviour
 
 
 
-public virtual void char6Selected()
+    public virtual void char6Selected()
     {
         audioSource.buttonClickSFX.Play();
         menuText.text = "COMING SOON!";
