@@ -1051,7 +1051,7 @@ public class Scoreboard : MonoBehaviour
             if (googlePlay.signedIn == false)
                 PlayerPrefs.SetInt("PendingTimedHighScore", score);
             else
-                PlayerPrefs.SetInt("PendingTimedHighScore", (int)0);
+                PlayerPrefs.SetInt("PendingTimedHighScore", 0);
         }
 
         //$shots made
@@ -1311,7 +1311,7 @@ public class Scoreboard : MonoBehaviour
             if (googlePlay.signedIn == false)
                 PlayerPrefs.SetInt("PendingRaceHighScore", score);
             else
-                PlayerPrefs.SetInt("PendingRaceHighScore", (int)0);
+                PlayerPrefs.SetInt("PendingRaceHighScore", 0);
         }
 
         //$shots made
