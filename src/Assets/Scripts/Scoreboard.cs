@@ -1125,7 +1125,7 @@ public class Scoreboard : MonoBehaviour
             newHighAirBalls = airBalls.ToString();
 
         //$shots per second
-        shotsPerSecond = shotAttempts / 60;
+        shotsPerSecond = shotAttempts / clockTime;
 
         if (shotsPerSecond > highShotsPerSecond)
         {
