@@ -1657,13 +1657,13 @@ public class Scoreboard : MonoBehaviour
     }
 
     //display shot feedback
-    public virtual void displayShotFeedback(object @string)
+    public virtual void displayShotFeedback(object feedback)
     {
         if (gameManager.mode == gameMode.Tutorial)
         {
             if (gameManager.tutorialComplete == true)
             {
-                 shotFeedback = (string)@string;
+                shotFeedback = (string)feedback;
 
                 //set feedback in tutorial text
                 tutorialText.text = shotFeedback;
@@ -1673,7 +1673,7 @@ public class Scoreboard : MonoBehaviour
             {
                 if (score < 3)
                 {
-                    shotFeedback = (string)@string;
+                    shotFeedback = (string)feedback;
 
                     //set feedback in tutorial text
                     tutorialText.text = shotFeedback;
