@@ -1887,10 +1887,10 @@ public class Scoreboard : MonoBehaviour
 
     public virtual IEnumerator addCash(int amount)
     {
-        int x = amount;
+        int coins = amount;
         int tempCash = cashAmount;
 
-        for (int i = 0; i < x; i++)
+        for (int i = 0; i < coins; i++)
         {
             cashAmountText.text = "CASH: $" + tempCash + " + " + amount;
             tempCash++;
